@@ -1,0 +1,267 @@
+using UnityEngine;
+
+[System.Serializable]
+public class spinosaurus : MonoBehaviour
+{
+	
+	/// <summary>
+	/// Counts bullet hits; the first hit staggers the dinosaur and the fifth kills it. Hits in
+	/// between only raise the count.
+	/// </summary>
+	public int count = 0;
+	
+	public Transform Target;
+	public int	Distanc;
+	
+	
+	public Texture tex = null;
+	public bool kill1= false;
+	
+
+	
+	public int DistBull;
+	public GameObject bullet;
+	
+	public bool dead;
+	public int i;
+	public bool Active;
+	public float delay = 0;
+	public float adelay = 0;
+	
+	
+	public void Start ()
+	{
+		
+		DistBull = 100;
+
+		dead = false;
+		// The bullet distance is forced back to 100 every 0.02 s, so only a reading taken in the
+		// same frame as a nearby bullet can trigger the dodge.
+		if(!gui_script.stopescene)
+		InvokeRepeating("devalue",0,0.02f);
+	
+	}
+	
+	public void Update ()
+	{
+		// While dead is set, the dinosaur is pulled toward a point 22 units past the target on z
+		// at 15 units per second.
+		if(dead)
+		{
+			transform.LookAt(Target);
+			Vector3 v= new Vector3( Target.position.x , Target.position.y , Target.position.z + 22);
+			transform.position = Vector3.MoveTowards( transform.position, v,Time.deltaTime * 15);
+		}
+
+		if(!gui_script.stopescene)
+		{
+			Distanc = (int)Vector3.Distance(Target.position,transform.position);
+			
+			Attack();
+			
+			print ("distance..."+Distanc);
+			if(bullet)
+				DistBull = (int)Vector3.Distance(bullet.transform.position,transform.position);
+			// Dodge: fires at most once per enemy because Active is never cleared; it cancels the
+			// current run and starts the second run after 2 seconds.
+			if(DistBull<10 && !dead && !Active)
+			{
+				Active = true;
+				CancelInvoke("Running");
+				CancelInvoke("Walk_To_Player");
+				Invoke("Walk_To_Player2",2);
+			
+			 	print ("dead");
+				 dead = true;
+			}
+		}
+		
+	}
+	
+	public void OnCollisionEnter( Collision collision   ) 
+	{
+		if(!gui_script.stopescene)
+		{
+			if(    (collision.other.tag == "Bullet")  )
+			{
+				count ++;
+				// Only exact counts act, so a hit count that skips past 5 never reaches the death
+				// branch.
+				if(count ==1)
+				{ 
+					dead = true;
+		
+					CancelInvoke("Walk_To_Player2");
+					CancelInvoke("Running2");
+		
+					animation.Play("swing1",PlayMode.StopAll);
+					
+					Invoke("Walk_To_Player",1);
+				}
+				else if(count ==5)
+		
+				{
+					dead = false;
+					
+					gui_script.currentscore++;
+		
+					CancelInvoke("Attack");
+					CancelInvoke("Running");
+					CancelInvoke("Walk_To_Player");
+					CancelInvoke("Walk_To_Player2");
+					CancelInvoke("Running2");
+					animation.Play("die",PlayMode.StopAll);
+					// The object stays for 4 seconds so the die animation can play before removal.
+					Destroy(this.gameObject,4);
+		
+				}
+		
+			}
+		}
+	}
+	
+	public void Walk_To_Player()
+	{
+		if(!gui_script.stopescene)
+		{
+			transform.LookAt(Target);
+			// The int cast truncates toward zero, so the sideways jump is from -9 to 9 units.
+			i = (int)Random.Range(-10f,10f);
+			Vector3 h = transform.position;
+			h.x = transform.position.x + i;
+			transform.position = h;
+		
+			animation.Play("run",PlayMode.StopAll);
+			InvokeRepeating("Running",0,0.03f);
+		}
+	}
+	
+	public void Walk_To_Player2()
+	{
+		if(!gui_script.stopescene)
+		{
+			transform.LookAt(Target);
+			i = (int)Random.Range(-10f,10f);
+			Vector3 h = transform.position;
+			h.x = transform.position.x + i;
+			transform.position = h;
+			animation.Play("run",PlayMode.StopAll);
+			InvokeRepeating("Running2",0,0.03f);
+		}
+		
+		
+	}
+	
+	public void Running()
+	{
+		if(!gui_script.stopescene)
+			transform.Translate( Vector3.forward  * Time.deltaTime * 5 );
+	}
+	
+	public void Running2()
+	{
+		if(!gui_script.stopescene)
+			transform.Translate( Vector3.forward  * Time.deltaTime * 5 );
+	}
+	
+	public void Attack()
+	{
+		if(!gui_script.stopescene)
+		{
+			bullet = GameObject.FindGameObjectWithTag("Bullet");
+			
+			// Within 30 units the run animation is queued; within 25 the bite replaces it and all
+			// running stops.
+			if(Distanc<30)
+			{
+				Invoke("animat",0);
+				
+				if(Distanc<25)
+				{
+					animation.Play("bite",PlayMode.StopAll);
+					Dam();
+					audioplay();
+
+					CancelInvoke("animat");
+					CancelInvoke("Running");
+					CancelInvoke("Running2");
+					// Once set this is never cleared, so the overlay texture stays for the rest of
+					// the scene.
+					kill1 = true;
+				}
+			}
+		}
+		
+	}
+	
+	public void animat()
+	{
+		
+		if(!gui_script.stopescene)
+			animation.Play("run",PlayMode.StopAll);
+	}
+	
+	
+	public void OnGUI() 
+	{
+		if(!gui_script.stopescene)
+		{
+			if(kill1)
+				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), tex);	
+		}
+
+	}
+	
+	public void devalue()
+	{
+		if(!gui_script.stopescene)
+		 DistBull = 100;
+	}
+	
+	public void Dam()
+	{
+		if(!gui_script.stopescene)
+		{
+			// A zero delay means no bite yet; the first call only starts the clock. After that,
+			// health drops by 5 every 0.2 s, for example 25 per second while in range.
+			if(delay == 0)
+			{
+				delay = Time.time;
+			}
+			if(delay + 0.2f <= Time.time)
+			{
+				gui_script.HEALTH =gui_script.HEALTH - 5;
+				delay = Time.time;
+			}
+
+		}
+
+	}
+	 public void audioplay()
+	 {
+		bool flag = true;
+		if(!gui_script.stopescene)
+		{
+			if(main_menu.soundbool == flag)
+			{
+				// Same start-the-clock rule as Dam, with the bite sound repeating at most once per
+				// second.
+				if(adelay == 0)
+				{
+					adelay = Time.time;
+				}
+				if(adelay + 1  <= Time.time)
+				{
+					Target.audio.Play();
+					print("nva");
+					adelay = Time.time;
+					if(gui_script.kill == true)
+					{
+						Target.audio.Stop();
+					}
+				}
+ 
+			 }
+		 }
+	 }
+}
