@@ -18,7 +18,7 @@ public class live_manue : MonoBehaviour {
 	public GUIStyle no;
 	public GUIStyle help;
 	public Rect playPos;
-	public bool IsSound = true;
+	public static bool IsSound = true;
 	public bool Isdialog;
 	public bool helpdialog;
 	public bool levelshow;

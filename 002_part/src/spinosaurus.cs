@@ -242,7 +242,7 @@ public class spinosaurus : MonoBehaviour
 		bool flag = true;
 		if(!gui_script.stopescene)
 		{
-			if(main_menu.soundbool == flag)
+			if(live_manue.IsSound == flag)
 			{
 				// Same start-the-clock rule as Dam, with the bite sound repeating at most once per
 				// second.

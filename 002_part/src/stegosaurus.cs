@@ -241,7 +241,7 @@ public class stegosaurus : MonoBehaviour
 		bool flag = true;
 		if(!gui_script.stopescene)
 		{
-			if(main_menu.soundbool == flag)
+			if(live_manue.IsSound == flag)
 			{
 				// Sound is rate-limited to once per second using the same zero-start rule.
 				if(adelay == 0)

@@ -33,8 +33,9 @@ public class triceratops : MonoBehaviour
 	public void Start ()
 	{
 
+		DistBull = 100;
+
 		// DistBull is reset every 0.02 s so it reflects only a bullet near in the current frame.
-		// Start sets no initial value, so it begins at 0.
 		if(!gui_script.stopescene)
 		InvokeRepeating("devalue",0,0.02f);
 	
@@ -58,8 +59,7 @@ public class triceratops : MonoBehaviour
 			print ("distance..."+Distanc);
 			if(bullet)
 				DistBull = (int)Vector3.Distance(bullet.transform.position,transform.position);
-			// Because DistBull starts at 0, this can fire in the first frame before devalue runs;
-			// Active keeps it to one time.
+			// Active keeps this to one time.
 			if(DistBull<10 && !dead && !Active)
 			{
 			 	print ("dead");
@@ -231,7 +231,7 @@ public class triceratops : MonoBehaviour
 		bool flag = true;
 		if(!gui_script.stopescene)
 		{
-			if(main_menu.soundbool == flag)
+			if(live_manue.IsSound == flag)
 			{
 				// The attack sound plays at most once per second.
 				if(adelay == 0)
