@@ -247,13 +247,15 @@ public class LevelTests
         own.AddComponent<WaterTile>();
         var kept = new GameObject("Kept");
         kept.transform.parent = Driver.Find("Water").transform;
-        kept.AddComponent<WaterTile>().reflection = own.GetComponent<PlanarReflection>();
+        var tile = kept.AddComponent<WaterTile>();
+        tile.reflection = own.GetComponent<PlanarReflection>();
+        tile.waterBase = own.GetComponent<WaterBase>();
         new GameObject("Second Camera").AddComponent<Camera>();
         Run("wait 0.02");
         Assert.Contains("water effect PlanarReflection of Own: Own for Second Camera", Driver.events);
         Assert.Contains("water effect WaterBase of Own: Own for Main Camera", Driver.events);
         Assert.Contains("water effect PlanarReflection of Own: Kept for Main Camera", Driver.events);
-        Assert.Contains("water effect WaterBase of Water: Kept for Second Camera", Driver.events);
+        Assert.Contains("water effect WaterBase of Own: Kept for Second Camera", Driver.events);
     }
 
     [Fact]
