@@ -83,8 +83,10 @@ namespace UnityEngine
                 Send(script, "Start");
             }
             Broadcast(scripts, "Update");
-            scripts.Where(Live).ToList().ForEach(s => s.RunInvokes());
-            scripts.Where(Live).ToList().ForEach(s => s.RunCoroutines());
+            foreach (var script in scripts.Where(Live))
+                script.RunInvokes();
+            foreach (var script in scripts.Where(Live))
+                script.RunCoroutines();
             foreach (var camera in objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).Where(c => c).ToList())
             {
                 Camera.current = camera;
