@@ -209,9 +209,14 @@ public class LevelTests
         Level1();
         Run(Enumerable.Repeat("hit " + dinosaur, hits - 1).ToArray());
         Assert.Equal(0, gui_script.currentscore);
-        Run("hit " + dinosaur);
+        Driver.Find(dinosaur).transform.position = new Vector3(0, 0, 20);
+        Run("wait 0.5", "hit " + dinosaur);
         Assert.Equal(1, gui_script.currentscore);
         Assert.Contains("animation played: " + dinosaur + " die", Driver.events);
+        var health = gui_script.HEALTH;
+        Run("wait 1");
+        Assert.Equal(health, gui_script.HEALTH);
+        Assert.DoesNotContain(Driver.events, e => e.StartsWith("animation played: " + dinosaur));
     }
 
     [Fact]

@@ -57,7 +57,8 @@ public class spinosaurus : MonoBehaviour
 		{
 			Distanc = (int)Vector3.Distance(Target.position,transform.position);
 			
-			Attack();
+			if(count < 5)
+				Attack();
 			
 			print ("distance..."+Distanc);
 			if(bullet)

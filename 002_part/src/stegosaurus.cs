@@ -60,7 +60,8 @@ public class stegosaurus : MonoBehaviour
 		{
 			Distanc = (int)Vector3.Distance(Target.position,transform.position);
 			
-			Attack();
+			if(count < 5)
+				Attack();
 			
 
 			if(bullet)

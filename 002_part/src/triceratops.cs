@@ -54,7 +54,8 @@ public class triceratops : MonoBehaviour
 		{
 			Distanc = (int)Vector3.Distance(Target.position,transform.position);
 			
-			Attack();
+			if(count < 3)
+				Attack();
 			
 			print ("distance..."+Distanc);
 			if(bullet)
