@@ -15,9 +15,9 @@ public class gui_script : MonoBehaviour
 {
     public GUIStyle labels;
     double startTime = 0;
-    int Etimer;
+    int secondsLeft;
     double timer = 0;
-    public static int HEALTH = (int)120;
+    public static int HEALTH = 120;
     int w, h;
     int pauseTime;
     private bool isDeathAds = true;
@@ -70,9 +70,9 @@ public class gui_script : MonoBehaviour
     bool ispaused = false;
     public static bool levelcomplet;
 
-    GameObject[] elephant;
+    GameObject[] dinosaurs;
     GameObject[] sniper;
-    GameObject[] joystack;
+    GameObject[] joysticks;
     GameObject[] Stags;
     GameObject[] loins;
     GameObject[] wolf;
@@ -162,7 +162,7 @@ public class gui_script : MonoBehaviour
         showgui();
         // Remaining seconds is the duration minus the elapsed time. For example, 160 - 41.5 gives
         // 118.
-        Etimer = (int)(timeDuration - startTime);
+        secondsLeft = (int)(timeDuration - startTime);
         if (show ==true)
         {
             showhud();
@@ -206,7 +206,7 @@ public class gui_script : MonoBehaviour
         {
             labels.fontSize = TimerFormat.getFontSize(22);
             // The timer box size is fixed in pixels and does not scale with the screen.
-            GUI.Box(new Rect(0.76f * w, 0.04f * h, 200, 40), "Time  " + TimerFormat.FormatTime(Etimer), labels);
+            GUI.Box(new Rect(0.76f * w, 0.04f * h, 200, 40), "Time  " + TimerFormat.FormatTime(secondsLeft), labels);
           
 
         }
@@ -236,20 +236,20 @@ public class gui_script : MonoBehaviour
         if (!timeOver && !levelcomplet && !ispaused && !kill) { startTime = Time.timeSinceLevelLoad+1; }// For Timer
         if (timeOver && !levelcomplet && !ispaused && !kill)
         {
-            elephant = GameObject.FindGameObjectsWithTag("dragon");
-            foreach (GameObject elDisable in elephant) {
-                elDisable.SetActive(false);
+            dinosaurs = GameObject.FindGameObjectsWithTag("dragon");
+            foreach (GameObject toDisable in dinosaurs) {
+                toDisable.SetActive(false);
             }
-            joystack = GameObject.FindGameObjectsWithTag("joyestack");
-            foreach (GameObject elDisable in joystack)
+            joysticks = GameObject.FindGameObjectsWithTag("joyestack");
+            foreach (GameObject toDisable in joysticks)
             {
-                elDisable.SetActive(false);
+                toDisable.SetActive(false);
             }
 
             sniper = GameObject.FindGameObjectsWithTag("gun");
-            foreach (GameObject elDisable in sniper)
+            foreach (GameObject toDisable in sniper)
             {
-                elDisable.SetActive(false);
+                toDisable.SetActive(false);
             }
 
             show = false;
@@ -265,16 +265,16 @@ public class gui_script : MonoBehaviour
             // level 3 writes "LockedLevel4" = 4. Since OnGUI runs every pass, this write repeats
             // until the scene changes.
             PlayerPrefs.SetInt("LockedLevel"+(Application.loadedLevel+1), Application.loadedLevel+1);
-            joystack = GameObject.FindGameObjectsWithTag("joyestack");
-            foreach (GameObject elDisable in joystack)
+            joysticks = GameObject.FindGameObjectsWithTag("joyestack");
+            foreach (GameObject toDisable in joysticks)
             {
-                elDisable.SetActive(false);
+                toDisable.SetActive(false);
             }
 
             sniper = GameObject.FindGameObjectsWithTag("gun");
-            foreach (GameObject elDisable in sniper)
+            foreach (GameObject toDisable in sniper)
             {
-                elDisable.SetActive(false);
+                toDisable.SetActive(false);
             }
             show = false;
 
@@ -287,22 +287,22 @@ public class gui_script : MonoBehaviour
         if (kill && !timeOver && !levelcomplet && !ispaused)
         {
             
-            elephant = GameObject.FindGameObjectsWithTag("dragon");
-            foreach (GameObject elDisable in elephant)
+            dinosaurs = GameObject.FindGameObjectsWithTag("dragon");
+            foreach (GameObject toDisable in dinosaurs)
             {
-                elDisable.SetActive(false);
+                toDisable.SetActive(false);
             }
 
             sniper = GameObject.FindGameObjectsWithTag("gun");
-            foreach (GameObject elDisable in sniper)
+            foreach (GameObject toDisable in sniper)
             {
-                elDisable.SetActive(false);
+                toDisable.SetActive(false);
             }
 
-            joystack = GameObject.FindGameObjectsWithTag("joyestack");
-            foreach (GameObject elDisable in joystack)
+            joysticks = GameObject.FindGameObjectsWithTag("joyestack");
+            foreach (GameObject toDisable in joysticks)
             {
-                elDisable.SetActive(false);
+                toDisable.SetActive(false);
             }
             audio.Stop();
             show = false;
@@ -501,9 +501,8 @@ public class gui_script : MonoBehaviour
     /// </summary>
     int GetHeight(float value)
     {
-        float rvalue = (value * 100 / 480);
-        float h = (Screen.height * rvalue) / 100;
-        return (int)h;
+        float percent = (value * 100 / 480);
+        return (int)((Screen.height * percent) / 100);
     }
     /// <summary>
     /// Maps a value in the 800-unit layout width to pixels. For example, 400 on a 1920-wide screen
@@ -511,8 +510,7 @@ public class gui_script : MonoBehaviour
     /// </summary>
     int GetWidth(float value)
     {
-        float rvalue = (value * 100 / 800);
-        float w = (Screen.width * rvalue) / 100;
-        return (int)w;
+        float percent = (value * 100 / 800);
+        return (int)((Screen.width * percent) / 100);
     }
 }
