@@ -128,9 +128,9 @@ public class spinosaurus : MonoBehaviour
 			transform.LookAt(Target);
 			// The int cast truncates toward zero, so the sideways jump is from -9 to 9 units.
 			i = (int)Random.Range(-10f,10f);
-			Vector3 h = transform.position;
-			h.x = transform.position.x + i;
-			transform.position = h;
+			Vector3 position = transform.position;
+			position.x = transform.position.x + i;
+			transform.position = position;
 		
 			animation.Play("run",PlayMode.StopAll);
 			InvokeRepeating("Running",0,0.03f);
@@ -143,9 +143,9 @@ public class spinosaurus : MonoBehaviour
 		{
 			transform.LookAt(Target);
 			i = (int)Random.Range(-10f,10f);
-			Vector3 h = transform.position;
-			h.x = transform.position.x + i;
-			transform.position = h;
+			Vector3 position = transform.position;
+			position.x = transform.position.x + i;
+			transform.position = position;
 			animation.Play("run",PlayMode.StopAll);
 			InvokeRepeating("Running2",0,0.03f);
 		}
@@ -240,10 +240,9 @@ public class spinosaurus : MonoBehaviour
 	}
 	 public void audioplay()
 	 {
-		bool flag = true;
 		if(!gui_script.stopescene)
 		{
-			if(live_manue.IsSound == flag)
+			if(live_manue.IsSound)
 			{
 				// Same start-the-clock rule as Dam, with the bite sound repeating at most once per
 				// second.

@@ -131,9 +131,9 @@ public class stegosaurus : MonoBehaviour
 			transform.LookAt(Target);
 			// Truncation gives sideways offsets from -9 to 9.
 			i = (int)Random.Range(-10f,10f);
-			Vector3 h = transform.position;
-			h.x = transform.position.x + i;
-			transform.position = h;
+			Vector3 position = transform.position;
+			position.x = transform.position.x + i;
+			transform.position = position;
 		
 			animation.Play("run",PlayMode.StopAll);
 			InvokeRepeating("Running",0,0.03f);
@@ -146,9 +146,9 @@ public class stegosaurus : MonoBehaviour
 		{
 			transform.LookAt(Target);
 			i = (int)Random.Range(-10f,10f);
-			Vector3 h = transform.position;
-			h.x = transform.position.x + i;
-			transform.position = h;
+			Vector3 position = transform.position;
+			position.x = transform.position.x + i;
+			transform.position = position;
 			animation.Play("run",PlayMode.StopAll);
 			InvokeRepeating("Running2",0,0.03f);
 		}
@@ -239,10 +239,9 @@ public class stegosaurus : MonoBehaviour
 	}
 	 public void audioplay()
 	 {
-		bool flag = true;
 		if(!gui_script.stopescene)
 		{
-			if(live_manue.IsSound == flag)
+			if(live_manue.IsSound)
 			{
 				// Sound is rate-limited to once per second using the same zero-start rule.
 				if(adelay == 0)

@@ -122,9 +122,9 @@ public class triceratops : MonoBehaviour
 			transform.LookAt(Target);
 			// The cast truncates, so the offset ranges from -9 to 9.
 			i = (int)Random.Range(-10f,10f);
-			Vector3 h = transform.position;
-			h.x = transform.position.x + i;
-			transform.position = h;
+			Vector3 position = transform.position;
+			position.x = transform.position.x + i;
+			transform.position = position;
 
 			animation.Play("run",PlayMode.StopAll);
 			InvokeRepeating("Running",0,0.03f);
@@ -137,9 +137,9 @@ public class triceratops : MonoBehaviour
 		{
 			transform.LookAt(Target);
 			i = (int)Random.Range(-10f,10f);
-			Vector3 h = transform.position;
-			h.x = transform.position.x + i;
-			transform.position = h;
+			Vector3 position = transform.position;
+			position.x = transform.position.x + i;
+			transform.position = position;
 			animation.Play("run",PlayMode.StopAll);
 			InvokeRepeating("Running2",0,0.03f);
 		}
@@ -229,10 +229,9 @@ public class triceratops : MonoBehaviour
 	}
 	 public void audioplay()
 	 {
-		bool flag = true;
 		if(!gui_script.stopescene)
 		{
-			if(live_manue.IsSound == flag)
+			if(live_manue.IsSound)
 			{
 				// The attack sound plays at most once per second.
 				if(adelay == 0)
