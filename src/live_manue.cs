@@ -183,8 +183,8 @@ public class live_manue : MonoBehaviour {
 	/// 720-high screen gives 600.
 	/// </summary>
 	public virtual int GetHeight (float value) {
-		float param = ((value*100)/480);
-		return  (int)(Screen.height * param / 100);
+		float percent = ((value*100)/480);
+		return  (int)(Screen.height * percent / 100);
 	}
 
 	/// <summary>
@@ -192,8 +192,8 @@ public class live_manue : MonoBehaviour {
 	/// 1600-wide screen gives 660.
 	/// </summary>
 	public virtual int GetWidth (float value) {
-		float param = ((value*100)/800);
-		return (int)(Screen.width * param / 100);
+		float percent = ((value*100)/800);
+		return (int)(Screen.width * percent / 100);
 	}
 
 	public virtual void MapMenu ()  {
@@ -221,20 +221,16 @@ public class live_manue : MonoBehaviour {
 	/// numbers must match scene order in the build. The w and h parameters hide the fields of the
 	/// same name.
 	/// </summary>
-	public virtual void createLevelItem (int level, float x, float y, float w, float h, GUIStyle lvltextur) {
-		int lorder = PlayerPrefs.GetInt("level" + level);
+	public virtual void createLevelItem (int level, float x, float y, float w, float h, GUIStyle levelStyle) {
 		var levelLocked = false;
 		// GetInt returns 0 for a missing key, so any level never written counts as locked.
 		if (PlayerPrefs.GetInt("LockedLevel" + level) == 0) levelLocked = true;
 		else levelLocked = false;
 		var rect = new Rect(x, y, w, h);
 
-		int wid = (int)rect.width;
-		int hei = (int)rect.height;
-
 		// The button is drawn and tested before the lock check, so a locked level still shows its
 		// button but a click does nothing.
-		if(GUI.Button(rect,string.Empty,lvltextur) && !levelLocked) {
+		if(GUI.Button(rect,string.Empty,levelStyle) && !levelLocked) {
 			isLoadingLevel = true;
 			Application.LoadLevel(level);
 		}
