@@ -21,8 +21,7 @@ public static class TimerFormat
     /// </summary>
     public static int getFontSize(int size)
     {
-        float rvalue = (size * 100f / 800);
-        float w = (Screen.width * rvalue) / 100;
-        return (int)w;
+        float percent = (size * 100f / 800);
+        return (int)((Screen.width * percent) / 100);
     }
 }

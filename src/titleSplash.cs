@@ -18,7 +18,7 @@ public class titleSplash : MonoBehaviour
 	private float h;
 	
 	public int counter;
-	private AsyncOperation @async; 
+	private AsyncOperation async; 
 
 	public void Start()
 	{
@@ -41,18 +41,18 @@ public class titleSplash : MonoBehaviour
 	public IEnumerator LoadALevel()
 	{
 		// The returned operation is stored so OnGUI can draw its progress, which runs from 0 to 1.
-		@async = Application.LoadLevelAsync("live_manue");
-		yield return @async;
+		async = Application.LoadLevelAsync("live_manue");
+		yield return async;
 	}
 
 	public void OnGUI()
 	{
 		GUI.DrawTexture(aboutCPos,aboutUs);
 		// Null until the coroutine starts loading, so the bar is hidden until then.
-		if (@async != null) 
+		if (async != null) 
 		{
 			GUI.DrawTexture(new Rect(pos.x,pos.y,size.x,size.y), progressBarEmpty);
-			GUI.DrawTexture(new Rect(pos.x,pos.y,size.x * @async.progress,size.y),progressBarFull);
+			GUI.DrawTexture(new Rect(pos.x,pos.y,size.x * async.progress,size.y),progressBarFull);
 		}
 	}
 
