@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The class name differs from the file name; Unity needs these to match before it can attach a
-/// MonoBehaviour.
+/// Its callbacks are empty, so adding this component changes nothing.
 /// </summary>
 public class LeadboltAd : MonoBehaviour
 {
